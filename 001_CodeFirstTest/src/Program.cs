@@ -10,8 +10,8 @@ namespace CodeFirstTest
         {
             using (ManpowerEntities dbContext = new ManpowerEntities())
             {
-                System.Data.Entity.Database.DbDatabase.SetInitializer<ManpowerEntities>(
-                    new System.Data.Entity.Database.DropCreateDatabaseAlways<ManpowerEntities>());
+                System.Data.Entity.Database.SetInitializer<ManpowerEntities>(
+                    new System.Data.Entity.DropCreateDatabaseAlways<ManpowerEntities>());
 
                 Company company1 = new Company()
                 {

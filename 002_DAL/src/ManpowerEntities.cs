@@ -3,7 +3,6 @@ using System.Data.Entity;
 using Domain;
 using System.Data.Entity.ModelConfiguration;
 using System.Data.Entity.ModelConfiguration.Conventions;
-using System.Data.Entity.ModelConfiguration.Conventions.Configuration;
 using System.Data.Entity.ModelConfiguration.Configuration.Properties.Primitive;
 using System.Reflection;
 
@@ -20,7 +19,7 @@ namespace DAL
         {
         }
 
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        protected override void OnModelCreating(DbModelBuilder modelBuilder)
         {
             base.OnModelCreating(modelBuilder);
 
@@ -44,13 +43,11 @@ namespace DAL
         }
     }
 
-    public class MakeAllStringsVarcharConvention : IConfigurationConvention<PropertyInfo, StringPropertyConfiguration>
+    public class MakeAllStringsVarcharConvention : Convention
     {
-        public void Apply(
-            PropertyInfo propertyInfo,
-            Func<StringPropertyConfiguration> configuration)
+        public MakeAllStringsVarcharConvention()
             {
-                configuration().ColumnType = "varchar";
+                Properties<string>().Configure(c => c.HasColumnType("varchar"));
             }
     }
 }
