@@ -37,6 +37,8 @@ namespace CodeFirstTest
                 };
 
                 dbContext.Companies.Add(company1);
+                dbContext.Employees.Add(employee1);
+                dbContext.Employees.Add(employee2);
                 dbContext.SaveChanges();
             }
         }
