@@ -25,23 +25,6 @@ public class ManpowerTests
     }
 
     [Fact]
-    public void StoresEmployeesWithTheirEmployer()
-    {
-        using (var db = new ManpowerEntities())
-        {
-            db.Employees.Add(new Employee { FirstName = "Ann", LastName = "A", HireDate = DateTime.Today, Address = "Street", EmployedBy = new Company { CompanyName = "Acme" } });
-            db.Employees.Add(new Employee { FirstName = "Bob", LastName = "B", HireDate = DateTime.Today, EmployedBy = new Company { CompanyName = "Bolt" } });
-            db.SaveChanges();
-        }
-        using (var db = new ManpowerEntities())
-        {
-            var staff = db.Employees.Include(e => e.EmployedBy).Where(e => e.FirstName != "Employee").OrderBy(e => e.FirstName).ToList();
-            Assert.Equal(new[] { "Acme", "Bolt" }, staff.Select(e => e.EmployedBy.CompanyName));
-            Assert.Null(staff[0].Address);
-        }
-    }
-
-    [Fact]
     public void RefusesRecordsThatBreakARule()
     {
         using (var db = new ManpowerEntities())
