@@ -1,10 +1,7 @@
-using System;
 using System.Data.Entity;
 using Domain;
 using System.Data.Entity.ModelConfiguration;
 using System.Data.Entity.ModelConfiguration.Conventions;
-using System.Data.Entity.ModelConfiguration.Configuration.Properties.Primitive;
-using System.Reflection;
 
 namespace DAL
 {
